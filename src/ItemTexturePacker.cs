@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ItemTexturePacker : MonoBehaviour
+{
+    public ItemTextureUnion[] textureArrayList;
+    public AtlasTexture atlas;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ItemTextureUnion
+{
+    public int id;
+    public Texture2D texture;
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ItemToolProperty : ItemCommonProperty
+{
+    public ItemToolProperty(ItemType itemType, ToolType toolType, ItemMaterial itemMaterial, int damage = 0, int defense = 0)
+        : base(itemType, false, 0)
+    {
+        this.toolType = toolType;
+        this.itemMaterial = itemMaterial;
+        this.damage = damage;
+        this.defense = defense;
+    }
+
+    public override ItemCommonProperty SetDescription(ItemCommonProperty.ItemDescription description)
+    {
+        this.description = description;
+        List<ItemSpecific> list = new List<ItemSpecific>();
+        if (this.toolType < ToolType.Bare)
+        {
+            int getSpecificType = -1;
+            switch (this.toolType)
+            {
+                case ToolType.Saw:
+                    getSpecificType = 2;
+                    break;
+
+                case ToolType.Pickaxe:
+                    getSpecificType = 4;
+                    break;
+
+                case ToolType.Reversed:
+                    getSpecificType = 3;
+                    break;
+            }
+            if (getSpecificType >= 0)
+                list.Add(new ItemSpecific(getSpecificType, BlockRemover.GetMaterialSpeedUp(this.itemMaterial)));
+        }
+
+        if (this.damage > 0f)
+            list.Add(new ItemSpecific(5, this.damage));
+
+        if (this.defense > 0)
+            list.Add(new ItemSpecific(0, this.defense));
+
+        description.specific = list;
+        return this;
+    }
+
+    public static void SetDurability(int[] materialDurability)
+    {
+        ItemToolProperty.durabilityList = materialDurability;
+    }
+
+    public int durability
+    {
+        get
+        {
+            return ItemToolProperty.durabilityList[(int)this.itemMaterial];
+        }
+    }
+
+    public ItemMaterial itemMaterial;
+    public ToolType toolType;
+    public float damage;
+    public int defense;
+    private static int[] durabilityList;
+
+}
