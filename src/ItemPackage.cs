@@ -3,6 +3,17 @@ using UnityEngine;
 
 public class ItemPackage
 {
+    static ItemPackage()
+    {
+        ItemPackage.expandPrice = new int[0x38];
+        ItemPackage.expandMoneyType = new MoneyType[0x38];
+        for (int i = 0; i < 0x38; i++)
+        {
+            ItemPackage.expandPrice[i] = i * i * 4;
+            ItemPackage.expandMoneyType[i] = (MoneyType)(i & 1);
+        }
+    }
+
     public ItemPackage()
     {
         this.currentCapacity = 180;
@@ -315,7 +326,7 @@ public class ItemPackage
             Item item = Item.GetItem(id);
             bool canOverlap = (item == null) || item.canOverlap;
             int emptyIndex = -1;
-            for (int i = 0; i < this.currentCapacity; i++)
+            for (int i = 6; i < this.currentCapacity; i++)
             {
                 if ((this.itemEntrys[i] == null) || (this.itemEntrys[i].id < 0))
                 {
@@ -399,7 +410,8 @@ public class ItemPackage
         {
             if ((this.itemEntrys[i] != null) && (this.itemEntrys[i].id >= 0))
             {
-                MonoInstance<FallObjectController>.instance.DropoutItem(MonoInstance<World>.instance.player.pos, this.itemEntrys[i].id, this.itemEntrys[i].count, this.itemEntrys[i].durability);
+                if (i >= SHORT_BAR_COUNT)
+                    MonoInstance<FallObjectController>.instance.DropoutItem(MonoInstance<World>.instance.player.pos, this.itemEntrys[i].id, this.itemEntrys[i].count, this.itemEntrys[i].durability);
                 this.itemCountList[this.itemEntrys[i].id] = 0;
                 this.itemEntrys[i] = ItemPackageEntry.emptyPackageEntry;
             }

@@ -1,0 +1,5 @@
+public enum ItemMaterial
+{
+    Wood,
+    DarkIron
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Player
+{
+    public Vector3 pos;
+}

@@ -1,0 +1,8 @@
+public enum ToolType
+{
+    Saw,
+    Pickaxe,
+    Reversed,
+    Sword,
+    Bare
+}

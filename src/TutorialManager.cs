@@ -1,0 +1,4 @@
+public class TutorialManager : MonoInstance<TutorialManager>
+{
+    public bool IsConverterFinished;
+}

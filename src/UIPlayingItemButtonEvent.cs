@@ -1,0 +1,4 @@
+public class UIPlayingItemButtonEvent
+{
+    public static int currentIndex;
+}
