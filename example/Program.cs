@@ -39,16 +39,17 @@ public class Program
         world.handHolder.SetHoldItem(package.GetItemPackageEntry(0), true);
         UIPlayingItemButtonEvent.currentIndex = 0;
         package.AddItemNumber();
-        Console.WriteLine("Quick bar slot 0 refilled from the shop bundle: x" + NewUIPlaying._instance.shortItems[0].count);
+        Console.WriteLine("Quick bar slot 0 refilled from the shop bundle: x" + NewUIPlaying._instance.shortItems[0].count + ", block 4 x" + package.GetItemCount(4));
         package.GetItemPackageEntry(1).ReduceDurability();
+        package.RemoveItem(package.GetItemPackageEntry(1), 1);
         UIPlayingItemButtonEvent.currentIndex = 1;
         package.AddItemDurability();
-        Console.WriteLine("Pickaxe on slot 1 repaired: durability " + NewUIPlaying._instance.shortItems[1].durability + ", x" + NewUIPlaying._instance.shortItems[1].count);
+        Console.WriteLine("Broken pickaxe on slot 1 repaired: durability " + NewUIPlaying._instance.shortItems[1].durability + ", x" + package.GetItemCount(Item.darkIronPickaxe.id));
         ItemSpecific digSpeed = Item.darkIronPickaxe.property.description.specific[0];
         Console.WriteLine("Pickaxe stats: bar " + digSpeed.specificID + " filled " + digSpeed.fillAmount);
         ItemPackage chest = new ItemPackage(30);
         chest.Expand();
-        Console.WriteLine("Chest expanded to " + chest.currentCapacity + " slots; next slot costs " + chest.GetExpandPrice() + " " + chest.GetExpandMoneyType());
+        Console.WriteLine("Chest expanded to " + chest.currentCapacity + " slots, holds " + chest.AddItem(4, 30000, -1) + " of block 4; next slot costs " + chest.GetExpandPrice() + " " + chest.GetExpandMoneyType());
 
         ItemTimedConverter converter = new ItemTimedConverter(package);
         ItemConverter.Compound glass = new ItemConverter.Compound(new ItemPackageEntry(0x43, 1), new ItemPackageEntry(5, 2));

@@ -187,8 +187,9 @@ public class ItemPackage
     {
         this.currentCapacity = 30;
         this.currentCapacity = capacity;
-        this.itemEntrys = new ItemPackageEntry[capacity];
-        for (int i = 0; i < capacity; i++)
+        this.itemEntrys = new ItemPackageEntry[Mathf.Max(capacity, MAX_CAPACITY)];
+        this.itemCountList = new int[0x400];
+        for (int i = 0; i < this.itemEntrys.Length; i++)
         {
             this.itemEntrys[i] = ItemPackageEntry.emptyPackageEntry;
         }
@@ -424,6 +425,7 @@ public class ItemPackage
         ItemPackageEntry itemPackageEntry = MonoInstance<World>.instance.itemPackage.GetItemPackageEntry(UIPlayingItemButtonEvent.currentIndex);
         itemPackageEntry.durability = itemPackageEntry.maxDurability;
         itemPackageEntry.count += 1;
+        MonoInstance<World>.instance.itemPackage.AddItemCount(itemPackageEntry.id, 1);
         NewUIPlaying._instance.RefreshShortPackage();
 
         if (MonoInstance<GameSceneController>.instance.uiPackage.gameObject.activeSelf)
@@ -437,9 +439,9 @@ public class ItemPackage
 
 
         if (MonoInstance<UIItemIconFactory>.instance.forPriceByid(itemPackageEntry.id) == 2500 || MonoInstance<UIItemIconFactory>.instance.forPriceByid(itemPackageEntry.id) == 500)
-            itemPackageEntry.count += MonoInstance<UIItemIconFactory>.instance.textureIDEntrys[MonoInstance<UIItemIconFactory>.instance.forIndexById(itemPackageEntry.id)].count;
+            MonoInstance<World>.instance.itemPackage.AddItem(itemPackageEntry.id, MonoInstance<UIItemIconFactory>.instance.textureIDEntrys[MonoInstance<UIItemIconFactory>.instance.forIndexById(itemPackageEntry.id)].count);
         else
-            itemPackageEntry.count += 150;
+            MonoInstance<World>.instance.itemPackage.AddItem(itemPackageEntry.id, 150);
 
         if (MonoInstance<GameSceneController>.instance.uiPackage.gameObject.activeSelf)
         {
@@ -570,7 +572,7 @@ public class ItemPackage
         int searchStart = 0;
         for (int i = 6; i < (this.currentCapacity - 1); i++)
         {
-            if (this.itemEntrys[i] != null)
+            if ((this.itemEntrys[i] != null) && (this.itemEntrys[i].id >= 0))
             {
                 continue;
             }
@@ -581,11 +583,11 @@ public class ItemPackage
             bool noneFound = true;
             for (int j = searchStart; j < this.currentCapacity; j++)
             {
-                if (this.itemEntrys[j] != null)
+                if ((this.itemEntrys[j] != null) && (this.itemEntrys[j].id >= 0))
                 {
                     searchStart = j + 1;
                     this.itemEntrys[i] = this.itemEntrys[j];
-                    this.itemEntrys[j] = null;
+                    this.itemEntrys[j] = ItemPackageEntry.emptyPackageEntry;
                     noneFound = false;
                     break;
                 }

@@ -91,12 +91,11 @@ public class ItemPackageTests
     public void SortPackageFillsEmptiedSlotsAndClearEmptiesAll()
     {
         ItemPackage package = Scene.Load(true).itemPackage;
-        package.SetItemEntry(6, null, true);
-        package.SetItemEntry(7, null, true);
         package.SetItemEntry(8, new ItemPackageEntry(5, 7), true);
         Assert.Equal(7, package.GetItemCount(5));
         package.SortPackage();
         Assert.Equal(5, package.GetItemPackageEntry(6).id);
+        Assert.Equal(-1, package.GetItemPackageEntry(8).id);
         package.Clear();
         Assert.Equal(-1, package.GetItemPackageEntry(6).id);
     }
@@ -142,13 +141,16 @@ public class ItemPackageTests
         Assert.Equal(60, scene.newUITabItems.items[6].count);
         UIPlayingItemButtonEvent.currentIndex = 1;
         package.AddItemNumber();
-        Assert.Equal(160, package.GetItemPackageEntry(7).count);
+        Assert.Equal(150, package.GetItemPackageEntry(7).count);
+        Assert.Equal(160, package.GetItemCount(5));
         ItemPackageEntry sword = package.GetItemPackageEntry(2);
         sword.ReduceDurability();
+        package.RemoveItem(sword, 1);
         UIPlayingItemButtonEvent.currentIndex = 2;
         package.AddItemDurability();
         Assert.Equal(sword.maxDurability, NewUIPlaying._instance.shortItems[2].durability);
-        Assert.Equal(2, scene.newUITabTool.items[8].count);
+        Assert.Equal(1, scene.newUITabTool.items[8].count);
+        Assert.Equal(1, package.GetItemCount(Item.woodSword.id));
     }
 
     [Fact]
@@ -161,6 +163,7 @@ public class ItemPackageTests
         chest.Expand();
         chest.Expand();
         Assert.Equal(55, chest.currentCapacity);
+        Assert.Equal(49 * 150, chest.AddItem(4, 30000, -1));
         Assert.Equal(MoneyType.Gem, chest.GetExpandMoneyType());
         Assert.Equal(180, MonoInstance<GameSceneController>.instance.uiTabItems.slotCount);
     }
