@@ -6,14 +6,14 @@ public class LCG
     public static Vector2 GenerateBlockLocalRandomPos(int chunkX, int chunkZ, int blockX, int blockZ)
     {
         int num = ((((chunkX ^ chunkZ) ^ blockX) ^ blockZ) ^ seed);
-        num = num * 0x41c64e6d + 0x3039;
-        return new Vector2((float)num * 2.328306E-10f, (float)((num * 0x41c64e6d) + 0x3039) * 2.328306E-10f);
+        num = num * lcg_a + lcg_b;
+        return new Vector2(num * INV_MAX_INT, ((num * lcg_a) + lcg_b) * INV_MAX_INT);
     }
 
     public static int RandomDepth(int chunkX, int chunkZ, int blockX, int blockZ)
     {
         int num = ((((chunkX ^ chunkZ) ^ blockX) ^ blockZ) ^ seed);
-        return ((num * 0x41c64e6d) + 0x3039);
+        return ((num * lcg_a) + lcg_b);
     }
 
     public static void SetSeed(int newSeed)
@@ -25,7 +25,7 @@ public class LCG
     {
         get
         {
-            updateLCG = (updateLCG * 0x41c64e6d) + 0x3039;
+            updateLCG = (updateLCG * lcg_a) + lcg_b;
             return updateLCG;
         }
     }
