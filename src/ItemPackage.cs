@@ -16,10 +16,10 @@ public class ItemPackage
 
     public ItemPackage()
     {
-        this.currentCapacity = 180;
-        this.itemEntrys = new ItemPackageEntry[180];
-        this.itemCountList = new int[0x400];
-        for (int i = 0; i < 180; i++)
+        this.currentCapacity = INIT_CAPACITY;
+        this.itemEntrys = new ItemPackageEntry[INIT_CAPACITY];
+        this.itemCountList = new int[MAX_ITEM_COUNT];
+        for (int i = 0; i < INIT_CAPACITY; i++)
         {
             this.itemEntrys[i] = ItemPackageEntry.emptyPackageEntry;
         }
@@ -185,10 +185,9 @@ public class ItemPackage
 
     public ItemPackage(int capacity)
     {
-        this.currentCapacity = 30;
         this.currentCapacity = capacity;
         this.itemEntrys = new ItemPackageEntry[Mathf.Max(capacity, MAX_CAPACITY)];
-        this.itemCountList = new int[0x400];
+        this.itemCountList = new int[MAX_ITEM_COUNT];
         for (int i = 0; i < this.itemEntrys.Length; i++)
         {
             this.itemEntrys[i] = ItemPackageEntry.emptyPackageEntry;
@@ -197,7 +196,7 @@ public class ItemPackage
 
     public int AddItemIndex(int id)
     {
-        for (int i = 6; i < this.itemEntrys.Length; i++)
+        for (int i = SHORT_BAR_COUNT; i < this.itemEntrys.Length; i++)
         {
             if (this.itemEntrys[i].id == id)
             {
@@ -223,7 +222,7 @@ public class ItemPackage
         bool canOverlap = (item == null) || item.canOverlap;
         int addedCount = 0;
         int emptyIndex = -1;
-        for (int i = 6; i < this.currentCapacity; i++)
+        for (int i = SHORT_BAR_COUNT; i < this.currentCapacity; i++)
         {
             if ((this.itemEntrys[i] == null) || (this.itemEntrys[i].id < 0))
             {
@@ -243,8 +242,7 @@ public class ItemPackage
                     }
                     if ((this.itemEntrys[i].count + count) <= 150)
                     {
-                        ItemPackageEntry entry = this.itemEntrys[i];
-                        entry.count += count;
+                        this.itemEntrys[i].count += count;
                         this.itemCountList[id] += count;
                         addedCount += count;
                         count = 0;
@@ -252,8 +250,7 @@ public class ItemPackage
                     else
                     {
                         int space = 150 - this.itemEntrys[i].count;
-                        ItemPackageEntry entry2 = this.itemEntrys[i];
-                        entry2.count += space;
+                        this.itemEntrys[i].count += space;
                         this.itemCountList[id] += space;
                         count -= space;
                         addedCount += space;
@@ -327,7 +324,7 @@ public class ItemPackage
             Item item = Item.GetItem(id);
             bool canOverlap = (item == null) || item.canOverlap;
             int emptyIndex = -1;
-            for (int i = 6; i < this.currentCapacity; i++)
+            for (int i = SHORT_BAR_COUNT; i < this.currentCapacity; i++)
             {
                 if ((this.itemEntrys[i] == null) || (this.itemEntrys[i].id < 0))
                 {
@@ -570,7 +567,7 @@ public class ItemPackage
     public void SortPackage()
     {
         int searchStart = 0;
-        for (int i = 6; i < (this.currentCapacity - 1); i++)
+        for (int i = SHORT_BAR_COUNT; i < (this.currentCapacity - 1); i++)
         {
             if ((this.itemEntrys[i] != null) && (this.itemEntrys[i].id >= 0))
             {
@@ -612,11 +609,11 @@ public class ItemPackage
 
     public void SwitchItem(int index1, int index2)
     {
-        if ((index1 < this.currentCapacity) && (index1 < 6))
+        if ((index1 < this.currentCapacity) && (index1 < SHORT_BAR_COUNT))
         {
             if (index2 < this.currentCapacity)
             {
-                for (int i = 0; i < 6; i++)
+                for (int i = 0; i < SHORT_BAR_COUNT; i++)
                 {
                     if (this.itemEntrys[i] == this.itemEntrys[index2])
                     {
@@ -636,7 +633,7 @@ public class ItemPackage
     public const int MAX_ITEM_COUNT = 0x400;
     public const int MAX_CAPACITY = 200;
     public const int INIT_CAPACITY = 180;
-    public int currentCapacity = 180;
+    public int currentCapacity = INIT_CAPACITY;
     public const int SHORT_BAR_COUNT = 6;
     private const int MAX_OVERLAP_COUNT = 200;
     public static int[] expandPrice;
