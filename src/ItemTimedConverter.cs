@@ -6,10 +6,6 @@ public class ItemTimedConverter:ItemConverter
 {
     public ItemTimedConverter(ItemPackage _itemPackage) : base(_itemPackage)
     {
-        this.activedQueueCount = 1;
-        this.compoundBundleQueue = new List<ItemConverter.CompoundBundle>();
-        this.energyItemId = -1;
-        this.activedQueueCount = 1;
         if (ItemTimedConverter.expandPrice == null)
         {
             ItemTimedConverter.expandPrice = new int[MAX_QUEUE_COUNT];
@@ -54,7 +50,7 @@ public class ItemTimedConverter:ItemConverter
 
     public bool AddActivedQueueCount()
     {
-        if (this.activedQueueCount < 0xb)
+        if (this.activedQueueCount < MAX_QUEUE_COUNT)
         {
             this.activedQueueCount++;
             return true;
@@ -96,11 +92,11 @@ public class ItemTimedConverter:ItemConverter
             }
             if (this.compoundBundleQueue.Count < this.activedQueueCount)
             {
-                ItemConverter.CompoundBundle bundle2 = new ItemConverter.CompoundBundle(c);
-                bundle2.count++;
-                bundle2.finished = 0;
-                bundle2.percentage = 0;
-                this.compoundBundleQueue.Add(bundle2);
+                ItemConverter.CompoundBundle bundle = new ItemConverter.CompoundBundle(c);
+                bundle.count++;
+                bundle.finished = 0;
+                bundle.percentage = 0;
+                this.compoundBundleQueue.Add(bundle);
                 return true;
             }
         }
@@ -176,13 +172,11 @@ public class ItemTimedConverter:ItemConverter
                             }
                             consumed++;
                             this.leftEnergy--;
-                            ItemConverter.CompoundBundle entry = this.compoundBundleQueue[j];
-                            entry.percentage++;
+                            this.compoundBundleQueue[j].percentage++;
                             if (this.compoundBundleQueue[j].percentage >= 10)
                             {
                                 this.compoundBundleQueue[j].percentage = 0;
-                                ItemConverter.CompoundBundle bundle2 = this.compoundBundleQueue[j];
-                                bundle2.finished++;
+                                this.compoundBundleQueue[j].finished++;
                                 queueChanged = true;
                             }
                             percentageChanged = true;
@@ -243,7 +237,7 @@ public class ItemTimedConverter:ItemConverter
 
     public MoneyType GetExpandMoneyType()
     {
-        if (this.activedQueueCount < 0xb)
+        if (this.activedQueueCount < MAX_QUEUE_COUNT)
         {
             return ItemTimedConverter.expandMoneyType[this.activedQueueCount];
         }
@@ -252,7 +246,7 @@ public class ItemTimedConverter:ItemConverter
 
     public int GetExpandPrice()
     {
-        if (this.activedQueueCount < 0xb)
+        if (this.activedQueueCount < MAX_QUEUE_COUNT)
         {
             return ItemTimedConverter.expandPrice[this.activedQueueCount];
         }
