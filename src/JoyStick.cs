@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class JoyStick : MonoBehaviour
 {
-    public JoyStick()
-    {
-    }
-
     private void ButtonPress(GameObject go, bool isPressed)
     {
         if ((isPressed && (UICamera.currentTouch != null)))
@@ -13,7 +9,7 @@ public class JoyStick : MonoBehaviour
             Vector3 vector = uiCamera.WorldToScreenPoint(base.transform.position);
             if (vector.z < 0f)
             {
-                vector = (Vector3)(vector * -1f);
+                vector = vector * -1f;
             }
             centerPosition = new Vector2(vector.x, vector.y);
             position = UICamera.currentTouch.pos - centerPosition;
@@ -44,7 +40,7 @@ public class JoyStick : MonoBehaviour
             Vector3 vector = uiCamera.WorldToScreenPoint(base.transform.position);
             if (vector.z < 0f)
             {
-                vector = (Vector3)(vector * -1f);
+                vector = vector * -1f;
             }
             centerPosition = new Vector2(vector.x, vector.y);
             isInActiveState = true;
@@ -90,8 +86,8 @@ public class JoyStick : MonoBehaviour
     private void Start()
     {
         UIEventListener component = base.GetComponent<UIEventListener>();
-        component.onDrag = new UIEventListener.VectorDelegate(Drag);
-        component.onPress = new UIEventListener.BoolDelegate(ButtonPress);
+        component.onDrag = Drag;
+        component.onPress = ButtonPress;
         isInActiveState = false;
         this.anchorSprite.enabled = false;
     }
