@@ -29,13 +29,13 @@ public class Program
         stick.SendMessage("Start");
 
         ItemPackage package = world.itemPackage;
-        Console.WriteLine("Starting kit: block 4 x" + package.GetItemCount(4) + ", item 0x29 x" + package.GetItemCount(0x29) + ", wood sword x" + package.GetItemCount(Item.woodSword.id) + " (durability " + package.GetItemPackageEntry(package.AddItemIndex(Item.woodSword.id)).durability + ")");
+        Console.WriteLine("Starting kit: block 4 x" + package.GetItemCount(4) + ", item 0x29 x" + package.GetItemCount(0x29) + ", wood sword x" + package.GetItemCount(Item.woodSword.id) + " (durability " + package.GetItemPackageEntry(package.GetItemIndex(Item.woodSword.id)).durability + ")");
         Console.WriteLine("Picked up 20 of block 4: " + package.AddItem(4, 20, -1) + " went in, now x" + package.GetItemCount(4) + "; of 30000 more, " + package.CheckPackageCapacityForAddItem(4, 30000) + " would not fit");
         package.RemoveItem(4, 30);
         Console.WriteLine("Used 30 of block 4: x" + package.GetItemCount(4) + " left");
 
-        package.SwitchItem(0, package.AddItemIndex(4));
-        package.SwitchItem(1, package.AddItemIndex(Item.darkIronPickaxe.id));
+        package.SwitchItem(0, package.GetItemIndex(4));
+        package.SwitchItem(1, package.GetItemIndex(Item.darkIronPickaxe.id));
         world.handHolder.SetHoldItem(package.GetItemPackageEntry(0), true);
         UIPlayingItemButtonEvent.currentIndex = 0;
         package.AddItemNumber();

@@ -194,7 +194,7 @@ public class ItemPackage
         }
     }
 
-    public int AddItemIndex(int id)
+    public int GetItemIndex(int id)
     {
         for (int i = SHORT_BAR_COUNT; i < this.itemEntrys.Length; i++)
         {
@@ -435,8 +435,8 @@ public class ItemPackage
         ItemPackageEntry itemPackageEntry = MonoInstance<World>.instance.itemPackage.GetItemPackageEntry(UIPlayingItemButtonEvent.currentIndex);
 
 
-        if (MonoInstance<UIItemIconFactory>.instance.forPriceByid(itemPackageEntry.id) == 2500 || MonoInstance<UIItemIconFactory>.instance.forPriceByid(itemPackageEntry.id) == 500)
-            MonoInstance<World>.instance.itemPackage.AddItem(itemPackageEntry.id, MonoInstance<UIItemIconFactory>.instance.textureIDEntrys[MonoInstance<UIItemIconFactory>.instance.forIndexById(itemPackageEntry.id)].count);
+        if (MonoInstance<UIItemIconFactory>.instance.GetPriceById(itemPackageEntry.id) == 2500 || MonoInstance<UIItemIconFactory>.instance.GetPriceById(itemPackageEntry.id) == 500)
+            MonoInstance<World>.instance.itemPackage.AddItem(itemPackageEntry.id, MonoInstance<UIItemIconFactory>.instance.textureIDEntrys[MonoInstance<UIItemIconFactory>.instance.GetIndexById(itemPackageEntry.id)].count);
         else
             MonoInstance<World>.instance.itemPackage.AddItem(itemPackageEntry.id, 150);
 
@@ -596,13 +596,13 @@ public class ItemPackage
         }
     }
 
-    public void ClearItemForId(int id)
+    public void ClearItemAt(int index)
     {
-        if ((id >= 0) && (id < this.currentCapacity))
+        if ((index >= 0) && (index < this.currentCapacity))
         {
-            if ((this.itemEntrys[id] != null) && ((this.itemEntrys[id].id >= 0)))
+            if ((this.itemEntrys[index] != null) && ((this.itemEntrys[index].id >= 0)))
             {
-                this.itemEntrys[id] = ItemPackageEntry.emptyPackageEntry;
+                this.itemEntrys[index] = ItemPackageEntry.emptyPackageEntry;
             }
         }
     }

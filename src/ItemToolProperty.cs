@@ -18,23 +18,23 @@ public class ItemToolProperty : ItemCommonProperty
         List<ItemSpecific> list = new List<ItemSpecific>();
         if (this.toolType < ToolType.Bare)
         {
-            int getSpecificType = -1;
+            int specificID = -1;
             switch (this.toolType)
             {
                 case ToolType.Saw:
-                    getSpecificType = 2;
+                    specificID = 2;
                     break;
 
                 case ToolType.Pickaxe:
-                    getSpecificType = 4;
+                    specificID = 4;
                     break;
 
                 case ToolType.Reversed:
-                    getSpecificType = 3;
+                    specificID = 3;
                     break;
             }
-            if (getSpecificType >= 0)
-                list.Add(new ItemSpecific(getSpecificType, BlockRemover.GetMaterialSpeedUp(this.itemMaterial)));
+            if (specificID >= 0)
+                list.Add(new ItemSpecific(specificID, BlockRemover.GetMaterialSpeedUp(this.itemMaterial)));
         }
 
         if (this.damage > 0f)

@@ -1,6 +1,6 @@
 public class UIItemIconFactory : MonoInstance<UIItemIconFactory>
 {
-    public int forIndexById(int id)
+    public int GetIndexById(int id)
     {
         for (int i = 0; i < this.textureIDEntrys.Length; i++)
         {
@@ -12,9 +12,9 @@ public class UIItemIconFactory : MonoInstance<UIItemIconFactory>
         return -1;
     }
 
-    public int forPriceByid(int id)
+    public int GetPriceById(int id)
     {
-        int index = this.forIndexById(id);
+        int index = this.GetIndexById(id);
         return (index >= 0) ? this.textureIDEntrys[index].Price : 0;
     }
 

@@ -24,8 +24,8 @@ public class ItemPackageTests
         Assert.Equal(200, package.AddItem(4, 200, -1));
         Assert.Equal(150, package.GetItemPackageEntry(6).count);
         Assert.Equal(50, package.GetItemPackageEntry(7).count);
-        Assert.Equal(6, package.AddItemIndex(4));
-        Assert.Equal(-1, package.AddItemIndex(5));
+        Assert.Equal(6, package.GetItemIndex(4));
+        Assert.Equal(-1, package.GetItemIndex(5));
         Assert.Equal(2, package.AddItem(Item.darkIronPickaxe.id, 2, -1));
         ItemToolProperty pickaxe = (ItemToolProperty)Item.GetItemProperty(Item.darkIronPickaxe.id);
         Assert.Equal(1, package.GetItemPackageEntry(8).count);
@@ -83,7 +83,7 @@ public class ItemPackageTests
         Assert.Equal(-1, package.GetItemPackageEntry(0).id);
         Assert.Same(package.GetItemPackageEntry(6), package.GetItemPackageEntry(3));
         Assert.Null(package.GetItemPackageEntry(180));
-        package.ClearItemForId(3);
+        package.ClearItemAt(3);
         Assert.Equal(-1, package.GetItemPackageEntry(3).id);
     }
 
