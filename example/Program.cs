@@ -1,5 +1,5 @@
 // The start: it does the host's (Unity's) part only. It builds the scene's objects, starts them
-// as the engine would, passes a touch to the joystick and calls the jobs, printing what they give back.
+// as the engine would, passes a touch to the joystick and calls the scripts, printing what they give back.
 using System;
 using UnityEngine;
 
